@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Values start at 1, so a default value of 0 matches no banner size.
+/// </summary>
+public enum GADBannerSize{
+	
+    BANNER = 1,
+    SMART_BANNER = 2,
+    FULL_BANNER = 3,
+    LEADERBOARD = 4,
+    MEDIUM_RECTANGLE = 5
+	
+}

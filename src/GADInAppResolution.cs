@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// RESOLUTION_SUCCESS is 0, which makes it the default value of the type.
+/// </summary>
+public enum GADInAppResolution {
+	RESOLUTION_SUCCESS = 0,
+	RESOLUTION_FAILURE = 1,
+	RESOLUTION_INVALID_PRODUCT = 2,
+	RESOLUTION_CANCELLED = 3
+}

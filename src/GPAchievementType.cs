@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// TYPE_STANDARD is 0, which makes it the default value of the type.
+/// </summary>
+public enum GPAchievementType {
+	
+	TYPE_STANDARD = 0,
+	TYPE_INCREMENTAL = 1
+}
