@@ -665,7 +665,7 @@ public class GamePlayManager : MonoBehaviour
                 achievments = "ACHIEVEMENT_LEVEL_8_ID";
                 break;
             case 8:
-                points = "LEADERBOARD_LEVEL_8_ID";
+                points = "LEADERBOARD_LEVEL_9_ID";
                 achievments = "ACHIEVEMENT_LEVEL_9_ID";
                 break;
             case 9:
@@ -789,14 +789,14 @@ public class GamePlayManager : MonoBehaviour
     public void OnNextLevelButtonClick()
     {
 
-        if (GameResources.LevelToLoad < 10)
+        if (GameResources.LevelToLoad < 9)
         {
             GameResources.LevelToLoad++;
             Application.LoadLevel("level");
         }
         else
         {
-            Application.LoadLevel("MainGUI");
+            m_bGoToNextLevel = true;
         }
     }
 

@@ -178,7 +178,7 @@ public class MainGUIBehaviour : MonoBehaviour
             {
 				long secondPlaceScore = iScoreList[1].LongScore;
 				string secondPlaceName = iScoreList[1].Player.name;
-				string secondPlace = "2st " + secondPlaceScore.ToString() + " pts " + secondPlaceName;
+				string secondPlace = "2nd " + secondPlaceScore.ToString() + " pts " + secondPlaceName;
 				
 				
                 UILabel secondPlaceLabel = m_guiSecondPlaceLabel.GetComponent<UILabel>();
@@ -189,7 +189,7 @@ public class MainGUIBehaviour : MonoBehaviour
             {
 				long thirdPlaceScore = iScoreList[2].LongScore;
 				string thirdPlaceName = iScoreList[2].Player.name;
-				string thirdPlace = "3st " + thirdPlaceScore.ToString() + " pts " + thirdPlaceName;
+				string thirdPlace = "3rd " + thirdPlaceScore.ToString() + " pts " + thirdPlaceName;
 				
 				
                 UILabel thirdPlaceLabel = m_guiThirdPlaceLabel.GetComponent<UILabel>();
@@ -268,7 +268,7 @@ public class MainGUIBehaviour : MonoBehaviour
             {
 				long secondPlaceScore = iScoreList[1].LongScore;
 				string secondPlaceName = iScoreList[1].Player.name;
-				string secondPlace = "2st " + secondPlaceScore.ToString() + " pts " + secondPlaceName;
+				string secondPlace = "2nd " + secondPlaceScore.ToString() + " pts " + secondPlaceName;
 				
 				
                 UILabel secondPlaceLabel = m_guiSecondPlaceLabel.GetComponent<UILabel>();
@@ -279,7 +279,7 @@ public class MainGUIBehaviour : MonoBehaviour
             {
 				long thirdPlaceScore = iScoreList[2].LongScore;
 				string thirdPlaceName = iScoreList[2].Player.name;
-				string thirdPlace = "3st " + thirdPlaceScore.ToString() + " pts " + thirdPlaceName;
+				string thirdPlace = "3rd " + thirdPlaceScore.ToString() + " pts " + thirdPlaceName;
 				
 				
                 UILabel thirdPlaceLabel = m_guiThirdPlaceLabel.GetComponent<UILabel>();

@@ -15,7 +15,22 @@ public class GameRun
 	public readonly Shell Shell;
 	public readonly string Dir = Directory.CreateTempSubdirectory("game").FullName;
 
-	public GameRun(string scene = "PreLoading", string playData = null, string sdk = null, string signIn = null)
+	public GameRun(string scene = "PreLoading", string playData = null, string sdk = null, string signIn = null, string prefs = null)
+	{
+		Reset();
+		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Dir, "prefs.txt"));
+		if (prefs != null)
+			File.WriteAllText(Path.Combine(Dir, "prefs.txt"), prefs);
+		Environment.SetEnvironmentVariable("ANDROID_SDK_INT", sdk);
+		Environment.SetEnvironmentVariable("PLAY_SIGNIN", signIn);
+		string data = null;
+		if (playData != null)
+			File.WriteAllText(data = Path.Combine(Dir, "play.txt"), playData);
+		Environment.SetEnvironmentVariable("PLAY_DATA", data);
+		Shell = new Shell(scene, Output);
+	}
+
+	public static void Reset()
 	{
 		foreach (Assembly a in new[] { typeof(GamePlayManager).Assembly, typeof(Engine).Assembly })
 			foreach (Type t in a.GetTypes().Where(t => !t.IsGenericTypeDefinition && !t.Name.StartsWith("<")))
@@ -27,14 +42,6 @@ public class GameRun
 				if (t.TypeInitializer != null)
 					unsafe { ((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())(); }
 			}
-		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Dir, "prefs.txt"));
-		Environment.SetEnvironmentVariable("ANDROID_SDK_INT", sdk);
-		Environment.SetEnvironmentVariable("PLAY_SIGNIN", signIn);
-		string data = null;
-		if (playData != null)
-			File.WriteAllText(data = Path.Combine(Dir, "play.txt"), playData);
-		Environment.SetEnvironmentVariable("PLAY_DATA", data);
-		Shell = new Shell(scene, Output);
 	}
 
 	/// <summary>Runs the commands and gives what they printed.</summary>
@@ -47,11 +54,38 @@ public class GameRun
 	}
 
 	/// <summary>The menu after the logo phase.</summary>
-	public static GameRun AtMenu(string playData = null)
+	public static GameRun AtMenu(string playData = null, string prefs = null)
 	{
-		GameRun run = new GameRun(playData: playData);
+		GameRun run = new GameRun(playData: playData, prefs: prefs);
 		run.Do("wait 3.2");
 		return run;
+	}
+
+	/// <summary>Level mode, then the level button (1 to 10).</summary>
+	public static GameRun InLevel(int level, string prefs = null)
+	{
+		GameRun run = AtMenu(prefs: prefs);
+		run.Do("click BtnLevelMode", "click BtnLevelSelection" + level, "wait 0.1");
+		return run;
+	}
+
+	/// <summary>Saved progress with every level up to the given index unlocked.</summary>
+	public static string Unlocked(int upTo)
+	{
+		return string.Join("\n", Enumerable.Range(0, 10).Select(i => "scorelevel_" + i + "=0\nlevel_" + i + "=" + (i <= upTo ? 0 : -1)));
+	}
+
+	/// <summary>What one frame draws while a finger is down at (x, y); then it is lifted.</summary>
+	public static string DrawnWhileHeld(float x, float y)
+	{
+		FieldInfo held = typeof(Input).GetField("held", BindingFlags.Static | BindingFlags.NonPublic);
+		Input.mousePosition = new Vector3(x, y, 0);
+		held.SetValue(null, true);
+		Engine.Frame();
+		held.SetValue(null, false);
+		string drawn = string.Join("\n", Engine.LastFrameDrawn);
+		Engine.Frame();
+		return drawn;
 	}
 
 	public string Prefs()
@@ -61,14 +95,15 @@ public class GameRun
 
 	/// <summary>Plays as a player would, tapping the lane of each enemy that reaches the band,
 	/// until the given text shows or the time runs out.</summary>
-	public string Play(string until, int seconds = 200, bool miss = false)
+	public string Play(string until, float seconds = 300, bool miss = false)
 	{
 		int start = Output.ToString().Length;
-		for (int frame = 0; frame < seconds * 60 && !Output.ToString().Substring(start).Contains(until); frame++)
+		for (int frame = 0; frame < seconds * 60 && (until == null || !Output.ToString().Substring(start).Contains(until)); frame++)
 		{
 			MainPlayerBehaviour player = GameObject.Find("PlayerPlane")?.GetComponent<MainPlayerBehaviour>();
 			EnemyBehaviour enemy = Engine.AllObjects().Select(go => go.GetComponent<EnemyBehaviour>())
-				.FirstOrDefault(e => e != null && e.CurrentState == EnemyBehaviour.STATE.S_RUN && e.transform.position.y > 38 && e.transform.position.y < 46);
+				.Where(e => e != null && e.CurrentState == EnemyBehaviour.STATE.S_RUN && e.transform.position.y > 34 && e.transform.position.y < 47)
+				.OrderByDescending(e => e.transform.position.y).FirstOrDefault();
 			if (enemy != null && !miss)
 			{
 				int lane = (int)enemy.PositionType;
