@@ -13,7 +13,13 @@ public class GameRun
 {
 	public readonly StringWriter Output = new StringWriter();
 	public readonly Shell Shell;
-	public readonly string Dir = Directory.CreateTempSubdirectory("game").FullName;
+	static readonly string Root = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+	public readonly string Dir = Directory.CreateDirectory(Path.Combine(Root, Guid.NewGuid().ToString("N"))).FullName;
+
+	static GameRun()
+	{
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(Root, true);
+	}
 
 	public GameRun(string scene = "PreLoading", string playData = null, string sdk = null, string signIn = null, string prefs = null)
 	{

@@ -1,4 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -85,7 +89,9 @@ public class JobsTests
 		string off = run.Do("click BtnSound", "show");
 		Assert.Contains("sprite BtnSound flatLight13", off);
 		Assert.DoesNotContain("sound GameMusic playing", off);
-		Assert.DoesNotContain("sound", run.Do("click BtnLevelMode", "click BtnLevelSelection1", "wait 0.1", "show"));
+		run.Do("click BtnLevelMode", "click BtnLevelSelection1", "wait 0.1", "tap 540 1000");
+		Assert.DoesNotContain("sound", run.Play(null, 10) + run.Do("show"));
+		Assert.True(int.Parse(Regex.Match(run.Do("show"), "Numbers/([0-9])").Groups[1].Value) > 0);
 
 		run = GameRun.AtMenu();
 		string on = run.Do("click BtnSound", "click BtnSound", "show");
@@ -187,8 +193,7 @@ public class JobsTests
 		float speed = Engine.AllObjects().Select(go => go.GetComponent<EnemyBehaviour>()).First(e => e != null && e.CurrentState == EnemyBehaviour.STATE.S_RUN).Velocity;
 		double flows = System.Math.Log(speed / 30) / System.Math.Log(1.1);
 		Assert.True(flows >= 0.99 && System.Math.Abs(flows - System.Math.Round(flows)) < 0.01, "30 x 1.1 a flow: " + speed);
-		run.Play("Colpito", 20);
-		string over = run.Play("LEADERBOARD_ENDLESS_ID", miss: true) + run.Do("wait 0.1", "show");
+		string over = run.Play("Colpito", 20) + run.Play("LEADERBOARD_ENDLESS_ID", miss: true) + run.Do("wait 0.1", "show");
 		string points = Regex.Match(over, "label YourPlaceLabel \"([0-9]+) pts\"").Groups[1].Value;
 		Assert.True(int.Parse(points) > 0);
 		Assert.Contains("[google play] score " + points + " submitted to LEADERBOARD_ENDLESS_ID", over);
@@ -240,5 +245,29 @@ public class JobsTests
 	{
 		GameRun run = GameRun.InLevel(9, GameRun.Unlocked(8));
 		Assert.Contains("submitted to LEADERBOARD_LEVEL_9_ID", run.Play("prevStars"));
+	}
+
+	[Fact]
+	public void SaveScoreSendsTheEscapedScoreAndNameToTheScoreboard()
+	{
+		TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+		proxy.Start();
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+		try
+		{
+			foreach ((string name, string sent) in new[] { ("Jo & Ann", "name=Jo+%26+Ann"), (null, "name=") })
+			{
+				RemoteConnection.SaveScore("120", name);
+				using TcpClient client = proxy.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(10)).Result;
+				string request = new StreamReader(client.GetStream()).ReadLine();
+				client.GetStream().Write("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n"u8);
+				Assert.Equal("GET http://www.scoreboard.example/nks/save_data.php?score=120&" + sent + " HTTP/1.1", request);
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("http_proxy", null);
+			proxy.Stop();
+		}
 	}
 }

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -103,29 +101,5 @@ public class ToolsTests
 		Assert.NotNull(GameObject.Find("AnchorTopLeft"));
 		run.Do("click BtnHideAnchor");
 		Assert.Null(GameObject.Find("AnchorTopLeft"));
-	}
-
-	[Fact]
-	public void SaveScoreSendsTheEscapedScoreAndNameToTheScoreboard()
-	{
-		TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
-		proxy.Start();
-		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
-		try
-		{
-			foreach ((string name, string sent) in new[] { ("Jo & Ann", "name=Jo+%26+Ann"), (null, "name=") })
-			{
-				RemoteConnection.SaveScore("120", name);
-				using TcpClient client = proxy.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(10)).Result;
-				string request = new StreamReader(client.GetStream()).ReadLine();
-				client.GetStream().Write("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n"u8);
-				Assert.Equal("GET http://www.scoreboard.example/nks/save_data.php?score=120&" + sent + " HTTP/1.1", request);
-			}
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("http_proxy", null);
-			proxy.Stop();
-		}
 	}
 }
