@@ -70,14 +70,16 @@ namespace UnityEngine
 
 		public static bool Button(Rect r, string text)
 		{
-			Record("Button", Place(r), Quote(text));
-			return Tapped(Place(r));
+			Rect placed = Place(r);
+			Record("Button", placed, Quote(text));
+			return Tapped(placed);
 		}
 
 		public static bool Button(Rect r, Texture t)
 		{
-			Record("Button", Place(r), Name(t));
-			return Tapped(Place(r));
+			Rect placed = Place(r);
+			Record("Button", placed, Name(t));
+			return Tapped(placed);
 		}
 
 		public static void BeginGroup(Rect r)
