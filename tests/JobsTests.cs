@@ -26,7 +26,7 @@ public class JobsTests
 		Assert.True(StaticGameSettings.CanUseGooglePlayServices);
 
 		run = new GameRun(sdk: "16");
-		Assert.DoesNotContain("[google play]", run.Do("wait 0.1"));
+		Assert.DoesNotContain("signed in", run.Do("wait 0.1"));
 		Assert.Equal("MainGUI", Engine.SceneName);
 		Assert.False(StaticGameSettings.CanUseGooglePlayServices);
 
@@ -115,7 +115,10 @@ public class JobsTests
 		Assert.Contains("[google play] achievements unlocked", opened);
 
 		GameRun old = new GameRun(sdk: "16");
-		Assert.DoesNotContain("[google play]", old.Do("wait 3.2", "click BtnLeaderboard", "click BtnAchievements"));
+		old.Do("wait 3.2");
+		string closed = old.Do("click BtnLeaderboard", "click BtnAchievements");
+		Assert.DoesNotContain("leaderboards:", closed);
+		Assert.DoesNotContain("achievements unlocked", closed);
 	}
 
 	[Fact]

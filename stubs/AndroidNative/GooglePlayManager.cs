@@ -100,6 +100,7 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager>
 	{
 		Seed();
 		GooglePlayResult result = Result(SignedIn ? null : "not signed in");
+		Debug.Log("[google play] load leaderboards: " + result.Message);
 		if (ActionLeaderboardsLoaded != null)
 			ActionLeaderboardsLoaded(result);
 	}
@@ -108,6 +109,7 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager>
 	{
 		Seed();
 		GooglePlayResult result = Result(!SignedIn ? "not signed in" : boards.ContainsKey(leaderboardId) ? null : "unknown leaderboard " + leaderboardId);
+		Debug.Log("[google play] load scores of " + leaderboardId + ": " + result.Message);
 		if (ActionScoresListLoaded != null)
 			ActionScoresListLoaded(result);
 	}
