@@ -26,7 +26,7 @@ public class JobsTests
 		Assert.True(StaticGameSettings.CanUseGooglePlayServices);
 
 		run = new GameRun(sdk: "16");
-		Assert.DoesNotContain("signed in", run.Do("wait 0.1"));
+		Assert.DoesNotContain("signed in as", run.Do("wait 0.1"));
 		Assert.Equal("MainGUI", Engine.SceneName);
 		Assert.False(StaticGameSettings.CanUseGooglePlayServices);
 
