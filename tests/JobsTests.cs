@@ -251,7 +251,7 @@ public class JobsTests
 	}
 
 	[Fact]
-	public void SaveScoreSendsTheEscapedScoreAndNameToTheScoreboard()
+	public async System.Threading.Tasks.Task SaveScoreSendsTheEscapedScoreAndNameToTheScoreboard()
 	{
 		TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
 		proxy.Start();
@@ -261,7 +261,7 @@ public class JobsTests
 			foreach ((string name, string sent) in new[] { ("Jo & Ann", "name=Jo+%26+Ann"), (null, "name=") })
 			{
 				RemoteConnection.SaveScore("120", name);
-				using TcpClient client = proxy.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(10)).Result;
+				using TcpClient client = await proxy.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(10));
 				string request = new StreamReader(client.GetStream()).ReadLine();
 				client.GetStream().Write("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n"u8);
 				Assert.Equal("GET http://www.scoreboard.example/nks/save_data.php?score=120&" + sent + " HTTP/1.1", request);
