@@ -81,17 +81,28 @@ public class GameRun
 		return string.Join("\n", Enumerable.Range(0, 10).Select(i => "scorelevel_" + i + "=0\nlevel_" + i + "=" + (i <= upTo ? 0 : -1)));
 	}
 
+	/// <summary>Puts a finger down at (x, y) and keeps it there, or lifts it.</summary>
+	public static void Finger(float x, float y, bool down)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		typeof(Input).GetField("held", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, down);
+	}
+
 	/// <summary>What one frame draws while a finger is down at (x, y); then it is lifted.</summary>
 	public static string DrawnWhileHeld(float x, float y)
 	{
-		FieldInfo held = typeof(Input).GetField("held", BindingFlags.Static | BindingFlags.NonPublic);
-		Input.mousePosition = new Vector3(x, y, 0);
-		held.SetValue(null, true);
+		Finger(x, y, true);
 		Engine.Frame();
-		held.SetValue(null, false);
+		Finger(x, y, false);
 		string drawn = string.Join("\n", Engine.LastFrameDrawn);
 		Engine.Frame();
 		return drawn;
+	}
+
+	/// <summary>The x of a tap in the lane's third of the screen.</summary>
+	public static int LaneX(EnemyBehaviour.ENEMYPOSITION lane)
+	{
+		return new[] { 900, 180, 540 }[(int)lane];
 	}
 
 	public string Prefs()
@@ -116,7 +127,7 @@ public class GameRun
 				MainPlayerBehaviour.PLAYERSTATUS[] attacks = { MainPlayerBehaviour.PLAYERSTATUS.PS_RIGHT_ATTACK, MainPlayerBehaviour.PLAYERSTATUS.PS_LEFT_ATTACK, MainPlayerBehaviour.PLAYERSTATUS.PS_FRONT_ATTACK };
 				if (player.CurrentStatus != attacks[lane])
 				{
-					Do("tap " + new[] { 900, 180, 540 }[lane] + " 500");
+					Do("tap " + LaneX(enemy.PositionType) + " 500");
 					continue;
 				}
 			}

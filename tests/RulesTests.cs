@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -108,13 +107,11 @@ public class RulesTests
 
 		// A finger held down attacks once.
 		run.Do("wait 1");
-		FieldInfo held = typeof(Input).GetField("held", BindingFlags.Static | BindingFlags.NonPublic);
-		Input.mousePosition = new Vector3(100, 500, 0);
-		held.SetValue(null, true);
+		GameRun.Finger(100, 500, true);
 		Engine.Frame();
 		Assert.Equal(MainPlayerBehaviour.PLAYERSTATUS.PS_LEFT_ATTACK, player.CurrentStatus);
 		run.Do("wait 1");
-		held.SetValue(null, false);
+		GameRun.Finger(100, 500, false);
 		Assert.Equal(MainPlayerBehaviour.PLAYERSTATUS.PS_IDLE, player.CurrentStatus);
 
 		player.CurrentStatus = MainPlayerBehaviour.PLAYERSTATUS.PS_HITTED;
@@ -181,7 +178,7 @@ public class RulesTests
 			}
 			enemy.Velocity = 0;
 			enemy.m_vCurrentPosition.y = y;
-			run.Do("wait 0.5", "tap " + new[] { 900, 180, 540 }[(int)enemy.PositionType] + " 500");
+			run.Do("wait 0.5", "tap " + GameRun.LaneX(enemy.PositionType) + " 500");
 			string shown = run.Do("show");
 			Assert.Contains("gui_point_" + rating, shown);
 		}
