@@ -53,6 +53,7 @@ public class EnemiesPathDescriptor
     {
         m_iCurrentPoint = 0;
         m_iCurrentLevel = iLevel;
+        m_iFlowCount = 0;
     }
 
     public static Flow GetNextFlow(bool bInfiniteFlow)
@@ -81,11 +82,11 @@ public class EnemiesPathDescriptor
             iRequiredBlocks = 6;
         else if (m_iFlowCount > 20 && m_iFlowCount <= 25)
             iRequiredBlocks = 7;
-        else if (m_iFlowCount > 30 && m_iFlowCount <= 35)
+        else if (m_iFlowCount > 25 && m_iFlowCount <= 35)
             iRequiredBlocks = 8;
         else if (m_iFlowCount > 35 && m_iFlowCount <= 40)
             iRequiredBlocks = 9;
-        else if (m_iFlowCount > 40 && m_iFlowCount <= 45)
+        else if (m_iFlowCount > 40)
             iRequiredBlocks = 10;
 
         while (iRequiredBlocks > 0)
@@ -98,27 +99,27 @@ public class EnemiesPathDescriptor
                 iRandom = UnityEngine.Random.Range(0, 2);
                 if (iRandom == 0)
                 {
-                    iBlockIndex = UnityEngine.Random.Range(0, 3); //0,1,2   
+                    iBlockIndex = UnityEngine.Random.Range(1, 4); //1,2,3   
                     iRequiredBlocks -= 1;
                 }
                 else if (iRandom == 1)
                 {
-                    iBlockIndex = UnityEngine.Random.Range(3, 9);
+                    iBlockIndex = UnityEngine.Random.Range(4, 10);
                     iRequiredBlocks -= 2;
                 }
                 flow.PathOwner.Add((BLOCKTYPE)iBlockIndex);
             }
             else if (iRequiredBlocks > 1)
             {
-                    iRandom = UnityEngine.Random.Range(0, 1);
+                    iRandom = UnityEngine.Random.Range(0, 2);
                     if(iRandom == 0)
                     {
-                        iBlockIndex = UnityEngine.Random.Range(0, 3);
+                        iBlockIndex = UnityEngine.Random.Range(1, 4);
                         iRequiredBlocks -= 1;
                     }
                     else if(iRandom == 1)
                     {
-                        iBlockIndex = UnityEngine.Random.Range(3, 9);
+                        iBlockIndex = UnityEngine.Random.Range(4, 10);
                         iRequiredBlocks -= 2;
                     }
 
@@ -129,7 +130,7 @@ public class EnemiesPathDescriptor
                 iRandom = 0;
                 if (iRandom == 0)
                 {
-                    iBlockIndex = UnityEngine.Random.Range(0, 3);
+                    iBlockIndex = UnityEngine.Random.Range(1, 4);
                     iRequiredBlocks -= 1;
                 }
 
@@ -473,12 +474,12 @@ public class EnemiesPathDescriptor
         Flow flow8 = new Flow();
         flow8.FlowCountId = 8;
         flow8.PathOwner.Add(BLOCKTYPE.BT_RIGHT_LEFT);
-        flow7.PathOwner.Add(BLOCKTYPE.BT_RIGHT);
+        flow8.PathOwner.Add(BLOCKTYPE.BT_RIGHT);
         flow8.PathOwner.Add(BLOCKTYPE.BT_CENTER_LEFT);
-        flow7.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow7.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow7.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow7.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow8.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow8.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow8.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow8.PathOwner.Add(BLOCKTYPE.BT_CENTER);
 
         level.AddFlow(flow0);
         level.AddFlow(flow1);
@@ -607,11 +608,11 @@ public class EnemiesPathDescriptor
         Flow flow6 = new Flow();
         flow6.FlowCountId = 6;
         flow6.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow5.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow5.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow5.PathOwner.Add(BLOCKTYPE.BT_CENTER);
-        flow3.PathOwner.Add(BLOCKTYPE.BT_LEFT_RIGHT);
-        flow5.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow6.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow6.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow6.PathOwner.Add(BLOCKTYPE.BT_CENTER);
+        flow6.PathOwner.Add(BLOCKTYPE.BT_LEFT_RIGHT);
+        flow6.PathOwner.Add(BLOCKTYPE.BT_CENTER);
 
         Flow flow7 = new Flow();
         flow7.FlowCountId = 7;
@@ -729,7 +730,7 @@ public class EnemiesPathDescriptor
 
         Flow flow8 = new Flow();
         flow8.FlowCountId = 8;
-        flow7.PathOwner.Add(BLOCKTYPE.BT_CENTER_LEFT_RIGHT);
+        flow8.PathOwner.Add(BLOCKTYPE.BT_CENTER_LEFT_RIGHT);
 
         level.AddFlow(flow0);
         level.AddFlow(flow1);

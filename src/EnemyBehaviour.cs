@@ -188,6 +188,7 @@ public class EnemyBehaviour : MonoBehaviour {
                     // set-up the center walk animation
                     this.m_asWalk.AddTextureToAnimation(GameResources.TextureEnemyWalkCenter0);
                     this.m_asWalk.AddTextureToAnimation(GameResources.TextureEnemyWalkCenter1);
+                    this.m_asWalk.AddTextureToAnimation(GameResources.TextureEnemyWalkCenter2);
                     this.m_asWalk.AddTextureToAnimation(GameResources.TextureEnemyWalkCenter3);
                     this.m_asWalk.AddTextureToAnimation(GameResources.TextureEnemyWalkCenter4);
                     this.m_asWalk.AddTextureToAnimation(GameResources.TextureEnemyWalkCenter5);

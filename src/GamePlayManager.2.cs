@@ -923,7 +923,7 @@ public class GamePlayManager : MonoBehaviour
 
         if (StaticGameSettings.EndlessMode)
         {
-            iLevel = UnityEngine.Random.Range(0, 9);
+            iLevel = UnityEngine.Random.Range(0, 10);
         }
 
         switch (iLevel)

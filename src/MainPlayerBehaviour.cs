@@ -110,6 +110,7 @@ public class MainPlayerBehaviour : MonoBehaviour
 		
 		m_asHitRightAn.AddTextureToAnimation(GameResources.TextureProtAttackingRight0);
 		m_asHitRightAn.AddTextureToAnimation(GameResources.TextureProtAttackingRight1);
+		m_asHitRightAn.AddTextureToAnimation(GameResources.TextureProtAttackingRight2);
 		m_asHitRightAn.AddTextureToAnimation(GameResources.TextureProtAttackingRight3);
 		m_asHitRightAn.AddTextureToAnimation(GameResources.TextureProtAttackingRight4);
 		m_asHitRightAn.AddTextureToAnimation(GameResources.TextureProtAttackingRight5);

@@ -37,11 +37,23 @@ public class RulesTests
 			Assert.Equal(i, EnemiesPathDescriptor.GetNextFlow(false).FlowCountId);
 		}
 		Assert.True(EnemiesPathDescriptor.IsLevelEnded());
+		// Each flow holds its own blocks.
+		foreach ((int level, int[] sizes) in new[] { (2, new[] { 3, 1, 1, 1, 3, 3, 7, 3, 7 }), (4, new[] { 1, 1, 3, 6, 1, 6, 6, 4, 2 }), (5, new[] { 8, 8, 8, 5, 8, 8, 8, 8, 1 }) })
+		{
+			EnemiesPathDescriptor.SetLevel(level);
+			Assert.Equal(sizes, EnemiesPathDescriptor.CurrentLevel.Flows.Cast<Flow>().Select(f => f.PathOwner.Count));
+		}
 
-		// A single block counts one, a double block two.
-		int[] blocks = Enumerable.Range(0, 16).Select(i => EnemiesPathDescriptor.GetNextFlow(true).PathOwner
-			.Cast<EnemiesPathDescriptor.BLOCKTYPE>().Sum(b => (int)b < 3 ? 1 : 2)).ToArray();
-		Assert.Equal(new[] { 3, 3, 3, 3, 3, 3, 4, 4, 4, 4, 4, 5, 5, 5, 5, 5 }, blocks);
+		// A one-lane block counts one, a two-lane block two; every such block comes up, and a flow
+		// may end on a two-lane one. A new run starts again from three.
+		Func<Flow, EnemiesPathDescriptor.BLOCKTYPE[]> blocks = f => f.PathOwner.Cast<EnemiesPathDescriptor.BLOCKTYPE>().ToArray();
+		Func<EnemiesPathDescriptor.BLOCKTYPE[], int> weight = f => f.Sum(b => b <= EnemiesPathDescriptor.BLOCKTYPE.BT_CENTER ? 1 : 2);
+		EnemiesPathDescriptor.BLOCKTYPE[][] flows = Enumerable.Range(0, 60).Select(i => blocks(EnemiesPathDescriptor.GetNextFlow(true))).ToArray();
+		Assert.Equal(new[] { (6, 3), (5, 4), (5, 5), (5, 6), (5, 7), (10, 8), (5, 9), (19, 10) }.SelectMany(p => Enumerable.Repeat(p.Item2, p.Item1)), flows.Select(weight));
+		Assert.Equal(Enumerable.Range(1, 9), flows.SelectMany(f => f).Select(b => (int)b).Distinct().OrderBy(b => b));
+		Assert.Contains(flows, f => f.Last() > EnemiesPathDescriptor.BLOCKTYPE.BT_CENTER);
+		EnemiesPathDescriptor.SetLevel(0);
+		Assert.Equal(3, weight(blocks(EnemiesPathDescriptor.GetNextFlow(true))));
 	}
 
 	[Fact]
