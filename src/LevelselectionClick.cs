@@ -25,12 +25,12 @@ public class LevelselectionClick : MonoBehaviour {
         set
         {
             m_bIsLevelPlayable = value;
-            // Only the locked branch touches the collider. The unlocked branch leaves its enabled
-            // state as it is.
+            // A locked level's collider is disabled, a playable level's enabled again.
             if (m_bIsLevelPlayable)
             {
                 GetComponent<UIButton>().normalSprite = "gui_level_selection_unlock";
                 GetComponent<UISprite>().spriteName = "gui_level_selection_unlock";
+                GetComponent<BoxCollider>().enabled = true;
             }
             else
             {

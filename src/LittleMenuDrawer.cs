@@ -151,23 +151,23 @@ public class LittleMenuDrawer
 		switch(m_enDirection)
 		{
 				case DIRECTION.D_RIGHT:
-				iRect.x = m_rRect.xMax * m_iCount + 2.0f;
+				iRect.x = m_rRect.x + (m_rRect.width + 2.0f) * m_iCount;
 				iRect.y = m_rRect.yMin;
 				break;
 				
 				case DIRECTION.D_LEFT:
-				iRect.x = m_rRect.xMin - 2.0f * m_iCount;
+				iRect.x = m_rRect.x - (m_rRect.width + 2.0f) * m_iCount;
 				iRect.y = m_rRect.yMin;
 				break;
 				
 				case DIRECTION.D_DOWN:
 				iRect.x = m_rRect.x;
-				iRect.y = m_rRect.yMax + 2.0f * m_iCount;
+				iRect.y = m_rRect.y + (m_rRect.height + 2.0f) * m_iCount;
 				break;
 				
 				case DIRECTION.D_UP:
 				iRect.x = m_rRect.x;
-				iRect.y = m_rRect.yMin- 2.0f*m_iCount;
+				iRect.y = m_rRect.y - (m_rRect.height + 2.0f) * m_iCount;
 				break;
 		}
 		LittleMenuButton iLittleMenuButton = new LittleMenuButton(iTexture,iId,iRect); 

@@ -128,6 +128,12 @@ public class MainGUIBehaviour : MonoBehaviour
 
     }
 
+	void OnDestroy()
+	{
+		GooglePlayManager.ActionLeaderboardsLoaded -= OnLeaderBoardsLoaded;
+		GooglePlayManager.ActionScoresListLoaded -= ActionScoreRequestReceived;
+	}
+
 	
 	
 	private void AuthenticateDoneCallback(bool iSuccess)

@@ -79,6 +79,10 @@ public class JobsTests
 		Assert.True(first.FindChild("Star2").gameObject.activeSelf);
 		Assert.False(first.FindChild("Star3").gameObject.activeSelf);
 		Assert.DoesNotContain("[scene]", run.Do("click BtnLevelSelection3"));
+		// A level unlocked after it was locked takes clicks again.
+		LevelselectionClick third = GameObject.Find("BtnLevelSelection3").GetComponent<LevelselectionClick>();
+		third.IsLevelPlayable = true;
+		Assert.True(third.GetComponent<BoxCollider>().enabled);
 		Assert.Contains("Level To Load: 1", run.Do("click BtnLevelSelection2", "wait 0.1"));
 	}
 

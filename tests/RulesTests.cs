@@ -247,12 +247,20 @@ public class RulesTests
 		menu.AddButton(new Texture2D(1, 1) { name = "sound" }, "sound_logo");
 		menu.AddButton(new Texture2D(1, 1) { name = "fb" }, "fb");
 		Assert.DoesNotContain("sound", run.Do("wait 0.1", "show"));
-		Assert.Contains("Button [222,10,90,90] fb", run.Do("tap 60 1860", "show"));
+		Assert.Contains("Button [214,10,90,90] fb", run.Do("tap 60 1860", "show"));
 		run.Do("tap 150 1860");
 		Assert.Equal("sound_logo", pressed);
 		run.Do("tap 260 1860");
 		Assert.Equal("fb", pressed);
 		menu.ChangeTextureButton(new Texture2D(1, 1) { name = "off" }, "sound_logo");
 		Assert.Contains("Button [112,10,90,90] off", run.Do("wait 0.1", "show"));
+		// Each further button takes the next slot the main button's size away.
+		foreach ((LittleMenuDrawer.DIRECTION direction, string second) in new[] { (LittleMenuDrawer.DIRECTION.D_LEFT, "296,500"), (LittleMenuDrawer.DIRECTION.D_DOWN, "500,704"), (LittleMenuDrawer.DIRECTION.D_UP, "500,296") })
+		{
+			menu = new LittleMenuDrawer(new Rect(500, 500, 100, 100), new Texture2D(1, 1) { name = "main" }, direction);
+			menu.AddButton(new Texture2D(1, 1) { name = "a" }, "a");
+			menu.AddButton(new Texture2D(1, 1) { name = "b" }, "b");
+			Assert.Contains("Button [" + second + ",90,90] b", run.Do("tap 550 1370", "show"));
+		}
 	}
 }
