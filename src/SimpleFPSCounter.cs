@@ -43,6 +43,9 @@ public class SimpleFPSCounter : MonoBehaviour
         m_iScreenHeight = Screen.height;
 
         m_guiStyle = new GUIStyle();
+
+        // The moving average starts from this frame's time rather than from zero.
+        m_fDeltaTIme = Time.deltaTime;
     }
 
     // Update is called once per frame

@@ -62,8 +62,12 @@ public class SimpleScreenShotMaker : MonoBehaviour {
     }
 	
 	 void SaveAndMergeScreenShot(int width, int height) {
-		// Pauses game time while capturing and restores it at the end.
+		// Pauses game time while capturing and restores the previous scale at the end, even when
+		// the capture fails.
+		float fPreviousTimeScale = Time.timeScale;
 		Time.timeScale = 0;
+		try
+		{
 		
 		m_textTextures = new Texture2D[m_cCameras.Length];
 		
@@ -132,11 +136,19 @@ public class SimpleScreenShotMaker : MonoBehaviour {
 		  _bytes = screenShot1.EncodeToJPG();	
 		}
 		
+		foreach(Texture2D texture in m_textTextures)
+		{
+		  Destroy(texture);
+		}
+		
         var filename = ScreenShotName(width, height);
         System.IO.File.WriteAllBytes(filename, _bytes);
         Debug.Log(string.Format("Took screenshot to: {0}", filename));
-	
-		Time.timeScale = 1;
+		}
+		finally
+		{
+			Time.timeScale = fPreviousTimeScale;
+		}
     }
 	
 	void LateUpdate () {

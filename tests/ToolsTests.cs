@@ -28,7 +28,7 @@ public class ToolsTests
 		GameRun run = new GameRun("Tools");
 		string shown = run.Do("wait 2", "show");
 		Assert.Contains("\"16.7 ms (60 fps)\"", shown);
-		Assert.Matches("\"Min: \\[[0-9]+\\], Max: \\[[0-9]+\\] AVG: \\[[0-9]+\\]\"", shown);
+		Assert.Matches("\"Min: \\[(59|60)\\], Max: \\[(59|60)\\] AVG: \\[(59|60)\\]\"", shown);
 		Assert.Contains("\"Resolution [1080x1920]\"", shown);
 		Assert.Matches("\"VRAM: \\[0\\] MB, RAM: \\[[1-9][0-9]*\\] MB\"", shown);
 		string hidden = run.Do("tap 100 1900", "show");
@@ -66,6 +66,10 @@ public class ToolsTests
 		run.Do("wait 1.1", "key S");
 		byte[] jpg = File.ReadAllBytes(Directory.GetFiles(run.Dir, "screen_540x960_*.jpg").Single());
 		Assert.Equal(new byte[] { 0xFF, 0xD8 }, jpg.Take(2).ToArray());
+		// A failed write still gives the game its time back.
+		GameObject.Find("ScreenShots").GetComponent<SimpleScreenShotMaker>().m_sPath = Path.Combine(run.Dir, "missing") + "/";
+		Assert.Contains("[exception] DirectoryNotFoundException", run.Do("wait 1.1", "key S"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
