@@ -51,8 +51,7 @@ public class PreLoadingProcess : MonoBehaviour
         // Reads Build.VERSION.SDK_INT through JNI, so this only works on an Android device.
         using (AndroidJavaClass clsVersion = new AndroidJavaClass("android.os.Build$VERSION"))
         {
-            int apiLevel = clsVersion.GetStatic<int>("SDK_INT");
-            return apiLevel;
+            return clsVersion.GetStatic<int>("SDK_INT");
         }
     }
 	

@@ -114,7 +114,7 @@ public class SimpleFPSCounter : MonoBehaviour
         m_iAVGFPSCount++;
         // This averages every OnGUI call, which Unity can make several times per frame. It keeps
         // accumulating even when the stats are hidden.
-        m_fAVGFPS = m_fAVGFPSAcc / (float)m_iAVGFPSCount;
+        m_fAVGFPS = m_fAVGFPSAcc / m_iAVGFPSCount;
 
         // Each row is placed below the previous row's rect plus m_fSpanHeight, so the call order
         // in OnGUI must stay the same.

@@ -29,18 +29,18 @@ public class SimpleScreenShotMaker : MonoBehaviour {
 	/// </summary>
 	string ScreenShotName(int width, int height) {
 			
-		string custom_eniype = "jpg";
+		string custom_filetype = "jpg";
 		if(m_enEncodeType == ENCODE_TYPE.JPG)
 		{
-			custom_eniype = "jpg";
+			custom_filetype = "jpg";
 		}else if(m_enEncodeType == ENCODE_TYPE.PNG)
 		{
-			custom_eniype = "png";
+			custom_filetype = "png";
 		}		
 
 		// m_sPath is prefixed as-is, so it must end with a separator. Because it is part of the
 		// format string, braces in the path make string.Format throw.
-		return string.Format(m_sPath + "screen_{0}x{1}_{2}." + custom_eniype, 
+		return string.Format(m_sPath + "screen_{0}x{1}_{2}." + custom_filetype, 
 		                     width, height, 
 		                     System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
 	}
