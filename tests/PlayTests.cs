@@ -7,8 +7,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The game's jobs, played through the host as a player would.</summary>
-public class JobsTests
+/// <summary>What the game does, played through the host as a player would.</summary>
+public class PlayTests
 {
 	const string Board = "player Me\nscore YOUR_LEADERBOARD_ID Alice 900\nscore YOUR_LEADERBOARD_ID Bob 700\nscore YOUR_LEADERBOARD_ID Cy 500\nscore YOUR_LEADERBOARD_ID Me 100\n";
 

@@ -12,7 +12,7 @@ public class Drawer : MonoBehaviour
 	void OnGUI() { Draw(); }
 }
 
-/// <summary>The rules the jobs rest on, through the game's own classes.</summary>
+/// <summary>The rules play rests on, through the game's own classes.</summary>
 public class RulesTests
 {
 	static GameRun Empty(Action draw = null)
